@@ -64,7 +64,7 @@ public class androidjump : MonoBehaviour
 		if (!toggleBool) {
 			butterfly.animation.Play ("flying");
 			GetComponent< CharacterController > ().enabled = false;
-			GetComponent<EBunny_AIController_friendly>().enabled=true;
+			GetComponent<EBunny_AIController>().enabled=true;
 			float factory;float factorx;
 			// Climb rate is fly_height units per second; with the default of 1, one second of
 			// holding gives one unit.
@@ -107,7 +107,7 @@ public class androidjump : MonoBehaviour
 					butterfly.animation["flydown"].speed = 2.0F;
 					butterfly.animation.Play("flydown");
 					GetComponent< CharacterController > ().enabled = true;
-					GetComponent<EBunny_AIController_friendly>().enabled=false;
+					GetComponent<EBunny_AIController>().enabled=false;
 					float factorz;
 					float factory;float factorx;
 					// Gliding moves 80 units per second on x and z and drops 40, so a glide from
