@@ -1,3 +1,5 @@
+using System.Linq;
+
 public class GardenTests : Scene
 {
 	[Fact]
@@ -79,5 +81,130 @@ public class GardenTests : Scene
 		Assert.True(raupe);
 		Run(0.2f);
 		Assert.True(raupe == null);
+	}
+
+	static beetle_state Beetle(float x = 0)
+	{
+		var beetle = Obj("beetle", "enemy", x);
+		beetle.AddComponent<Animation>().Play("walk");
+		beetle.AddComponent<CharacterController>();
+		return beetle.AddComponent<beetle_state>();
+	}
+
+	[Fact]
+	public void HurtBeetleStopsAndComesBackAtTheActiveCheckpoint()
+	{
+		var point = Obj("checkpoint", x: 4).AddComponent<CheckPoint>();
+		point.firstPt = point;
+		var beetle = Beetle(9);
+		Host.Frame(0.02f);
+		beetle.SendMessage("ApplyDamage", 4f);
+		Assert.False(beetle.animation.IsPlaying("walk"));
+		Assert.False(beetle.controller.enabled);
+		Assert.Equal(6, beetle.health);
+
+		beetle.ApplyDamage(7);
+		Assert.Equal(0, beetle.health);
+		Run(0.4f);
+		Assert.Equal(9, beetle.transform.position.x);
+		Run(0.2f);
+		Assert.Equal(new Vector3(4, 0.5f, 0), beetle.transform.position);
+		Assert.True(beetle.controller.enabled);
+	}
+
+	[Fact]
+	public void EnteringACheckpointMakesItTheActiveOne()
+	{
+		var first = Obj("first").AddComponent<CheckPoint>();
+		var second = Obj("second").AddComponent<CheckPoint>();
+		first.firstPt = second.firstPt = first;
+		Host.Frame(0.02f);
+		Assert.Same(first, CheckPoint.isActivePt);
+		second.SendMessage("OnTriggerEnter", Obj("beetle").AddComponent<Collider>());
+		Assert.Same(second, CheckPoint.isActivePt);
+	}
+
+	[Fact]
+	public void EachCheckpointCountedShowsTheNextPicture()
+	{
+		var counter = Obj("counter").AddComponent<count>();
+		counter.image = new[] { new Texture2D { name = "one" }, new Texture2D { name = "two" } };
+		counter.count_checkpoints();
+		Host.Frame(0.02f);
+		Assert.Equal("Texture (1014, 758, 10, 10) one", Host.gui.Single());
+		counter.SendMessage("count_checkpoints");
+		Host.Frame(0.02f);
+		Assert.Equal("Texture (1014, 758, 10, 10) two", Host.gui.Single());
+	}
+
+	[Fact]
+	public void BulletHitsDestroyABulletAndHurtTheEnemy()
+	{
+		var wall = Obj("wall").AddComponent<ao>();
+		var bullet = Obj("bullet", "Bullet");
+		wall.SendMessage("OnCollisionEnter", new Collision(Obj("rock")));
+		Host.Frame(0.02f);
+		Assert.True(bullet);
+		wall.SendMessage("OnCollisionEnter", new Collision(bullet));
+		Host.Frame(0.02f);
+		Assert.True(bullet == null);
+
+		var beetle = Beetle();
+		var target = Obj("target", x: 2).AddComponent<destroy>();
+		target.enemy = beetle.gameObject;
+		target.damage = 3;
+		target.theExplosion = Prefab("boom");
+		bullet = Obj("bullet", "Bullet");
+		target.SendMessage("OnCollisionEnter", new Collision(Obj("rock")));
+		Assert.Equal(10, beetle.health);
+		target.SendMessage("OnCollisionEnter", new Collision(bullet));
+		Host.Frame(0.02f);
+		Assert.True(bullet == null);
+		Assert.Equal(7, beetle.health);
+		Assert.Equal(2, GameObject.Find("boom(Clone)").transform.position.x);
+	}
+
+	[Fact]
+	public void TimedRemovalsTakeTheirObjectAfterTheDelay()
+	{
+		var thing = Obj("thing", x: 3);
+		var paff = thing.AddComponent<destroy_paff>();
+		paff.paff = Prefab("paff");
+		paff.delay = 1;
+		var fruit = Obj("fruit");
+		var timer = Obj("timer").AddComponent<destroyobject>();
+		timer.fruit = fruit;
+		timer.delay = 2;
+		Run(0.9f);
+		Assert.True(thing);
+		Assert.Null(GameObject.Find("paff(Clone)"));
+		Run(0.2f);
+		Assert.True(thing == null);
+		Assert.Equal(3, GameObject.Find("paff(Clone)").transform.position.x);
+		Assert.True(fruit);
+		Run(1);
+		Assert.True(fruit == null);
+	}
+
+	[Fact]
+	public void PlayerInRangeSetsOffTheBlast()
+	{
+		var player = Obj("player", "Player", x: 10);
+		var mine = Obj("mine");
+		mine.AddComponent<Animation>().Play("still");
+		var sound = mine.AddComponent<AudioSource>();
+		var range = mine.AddComponent<playinrange>();
+		range.theExplosion = Prefab("boom");
+		range.attackSound = new AudioClip { name = "bang" };
+		Host.Frame(0.02f);
+		Assert.False(mine.animation.IsPlaying("still"));
+		Assert.Null(GameObject.Find("boom(Clone)"));
+		Assert.Empty(sound.played);
+
+		player.transform.position = new Vector3(2, 0, 0);
+		Host.Frame(0.02f);
+		Assert.True(mine.animation.IsPlaying("still"));
+		Assert.NotNull(GameObject.Find("boom(Clone)"));
+		Assert.Equal("bang", sound.played.Single().name);
 	}
 }
