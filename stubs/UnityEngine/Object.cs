@@ -73,7 +73,7 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
-		internal Component AddComponent(Type type)
+		public Component AddComponent(Type type)
 		{
 			foreach (RequireComponent need in type.GetCustomAttributes(typeof(RequireComponent), true))
 				if (!GetComponent(need.type))
