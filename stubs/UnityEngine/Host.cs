@@ -20,11 +20,12 @@ namespace UnityEngine
 		public static object levelAsked;
 		public static bool quit;
 
-		static IEnumerable<MonoBehaviour> Live() => scene.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>().ToList()).Where(b => b.live);
+		// The scripts that run this frame, in creation order, taken before any of them runs.
+		static List<MonoBehaviour> Live() => scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.live).ToList();
 
 		static void Each(string method, IEnumerable<MonoBehaviour> scripts = null)
 		{
-			foreach (var b in (scripts ?? Live()).ToList())
+			foreach (var b in scripts ?? Live())
 				if (b.live)
 					b.Call(method, null);
 		}
@@ -35,14 +36,14 @@ namespace UnityEngine
 			frameCount++;
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
-			foreach (var b in Live().Where(b => !b.started).ToList())
+			foreach (var b in Live().Where(b => !b.started))
 			{
 				b.started = true;
 				b.Call("Start", null);
 			}
 			Each("FixedUpdate");
 			Each("Update");
-			foreach (var body in scene.ToList().Where(g => g.active).Select(g => g.GetComponent<Rigidbody>()).Where(r => r))
+			foreach (var body in scene.Where(g => g.active).Select(g => g.GetComponent<Rigidbody>()).Where(r => r))
 				body.transform.position += body.velocity * Time.deltaTime;
 			foreach (var c in coroutines.ToList())
 			{
@@ -56,7 +57,7 @@ namespace UnityEngine
 			gui.Clear();
 			Each("OnGUI");
 			click = null;
-			foreach (var o in pendingDestroy.ToList())
+			foreach (var o in pendingDestroy)
 			{
 				o.destroyed = true;
 				if (o is GameObject g)
