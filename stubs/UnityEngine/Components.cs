@@ -131,7 +131,7 @@ namespace UnityEngine
 		{
 			hitInfo = default;
 			hitInfo.distance = distance;
-			foreach (var c in Host.scene.Where(g => g.active && (layerMask & 1 << g.layer) != 0).SelectMany(g => g.components.OfType<Collider>()))
+			foreach (var c in Host.scene.Where(g => g.active && (layerMask & 1 << g.layer) != 0).SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled))
 			{
 				var box = c.bounds;
 				float near = 0, far = hitInfo.distance;
@@ -148,7 +148,7 @@ namespace UnityEngine
 					near = Math.Max(near, Math.Min(t1, t2));
 					far = Math.Min(far, Math.Max(t1, t2));
 				}
-				if (c.enabled && near <= far)
+				if (near <= far)
 					hitInfo = new RaycastHit { collider = c, distance = near };
 			}
 			return hitInfo.collider;
