@@ -71,7 +71,9 @@ public class androidjump : MonoBehaviour
 			factory=Time.deltaTime*fly_height;
 			factorx=0;
 			
-			transform.Translate(factorx,factory, factorx);
+			// OnGUI runs once per GUI event; the climb is taken once a frame, in the repaint.
+			if (Event.current.type == EventType.Repaint)
+				transform.Translate(factorx,factory, factorx);
 			
 			
 			GUI.DrawTexture(r,btn1 );
@@ -115,7 +117,8 @@ public class androidjump : MonoBehaviour
 					factorz=Time.deltaTime*80;
 					factory=Time.deltaTime*-40;
 					factorx=Time.deltaTime*80;
-					transform.Translate(factorz,factory, factorx);
+					if (Event.current.type == EventType.Repaint)
+						transform.Translate(factorz,factory, factorx);
 
 				}
 			}

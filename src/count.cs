@@ -16,8 +16,10 @@ public class count : MonoBehaviour
 	
 	public virtual void OnGUI ()
 	{
-		// Shows picture image[indx - 1], so each count_checkpoints call advances one picture.
-		GUI.DrawTexture (position, image [indx - 1]);
+		// Shows picture image[indx - 1], so each count_checkpoints call advances one picture;
+		// before the first checkpoint there is none.
+		if (indx > 0)
+			GUI.DrawTexture (position, image [indx - 1]);
 	}
 	
 	

@@ -12,7 +12,7 @@ public class destroy : MonoBehaviour
     {
         if (collisionInfo.gameObject.tag == "Bullet")
         {
-            GameObject bullet = GameObject.FindWithTag("Bullet");
+            GameObject bullet = collisionInfo.gameObject;
             Destroy(bullet);
             // SendMessage logs an error if nothing on the enemy object has an ApplyDamage method.
             enemy.SendMessage("ApplyDamage", damage);

@@ -44,14 +44,16 @@ public class playinrange : MonoBehaviour
 		{
 			distanceToPlayer = transform.position - target.position;
 		}
-		// While the player stays inside spawnRange, this runs every frame, spawning an explosion
-		// and replaying the sound each time.
+		// The explosion and its sound go off once each time the player comes inside spawnRange.
 		if (!((double)distanceToPlayer.magnitude >= (double)spawnRange))
 		{
-			UnityEngine.Object.Instantiate(theExplosion, transform.position, Quaternion.identity);
-			animation.Play("still");
-			outsideRange = false;
-			audio.PlayOneShot(attackSound);
+			if (outsideRange)
+			{
+				UnityEngine.Object.Instantiate(theExplosion, transform.position, Quaternion.identity);
+				animation.Play("still");
+				outsideRange = false;
+				audio.PlayOneShot(attackSound);
+			}
 		}
 		else
 		{

@@ -129,6 +129,9 @@ public class GardenTests : Scene
 	{
 		var counter = Obj("counter").AddComponent<count>();
 		counter.image = new[] { new Texture2D { name = "one" }, new Texture2D { name = "two" } };
+		Host.Frame(0.02f);
+		Assert.Empty(Host.gui);
+		Assert.Empty(Host.log);
 		counter.count_checkpoints();
 		Host.Frame(0.02f);
 		Assert.Equal("Texture (1014, 758, 10, 10) one", Host.gui.Single());
@@ -154,12 +157,14 @@ public class GardenTests : Scene
 		target.enemy = beetle.gameObject;
 		target.damage = 3;
 		target.theExplosion = Prefab("boom");
+		var spare = Obj("spare", "Bullet");
 		bullet = Obj("bullet", "Bullet");
 		target.SendMessage("OnCollisionEnter", new Collision(Obj("rock")));
 		Assert.Equal(10, beetle.health);
 		target.SendMessage("OnCollisionEnter", new Collision(bullet));
 		Host.Frame(0.02f);
 		Assert.True(bullet == null);
+		Assert.True(spare);
 		Assert.Equal(7, beetle.health);
 		Assert.Equal(2, GameObject.Find("boom(Clone)").transform.position.x);
 	}
@@ -205,6 +210,7 @@ public class GardenTests : Scene
 		Host.Frame(0.02f);
 		Assert.True(mine.animation.IsPlaying("still"));
 		Assert.NotNull(GameObject.Find("boom(Clone)"));
+		Host.Frame(0.02f);
 		Assert.Equal("bang", sound.played.Single().name);
 	}
 }

@@ -55,7 +55,11 @@ namespace UnityEngine
 			Each("LateUpdate");
 			Each("OnPreCull", Live().Where(b => b.camera));
 			gui.Clear();
-			Each("OnGUI");
+			foreach (var pass in new[] { EventType.Layout, EventType.Repaint })
+			{
+				Event.current.type = pass;
+				Each("OnGUI");
+			}
 			click = null;
 			foreach (var o in pendingDestroy)
 			{
@@ -155,7 +159,16 @@ namespace UnityEngine
 		public Font font;
 	}
 
-	/// <summary>The screen is text: each call records a line in Host.gui.</summary>
+	public enum EventType { Layout, Repaint }
+
+	/// <summary>OnGUI runs once for each event of a frame: Layout, then Repaint.</summary>
+	public class Event
+	{
+		public static readonly Event current = new Event();
+		public EventType type = EventType.Repaint;
+	}
+
+	/// <summary>The screen is text: each call in the Repaint pass records a line in Host.gui; buttons answer the click there.</summary>
 	public static class GUI
 	{
 		static GUISkin current;
@@ -171,7 +184,8 @@ namespace UnityEngine
 		{
 			if (groups.Count > 0)
 				r = new Rect(r.x + groups.Peek().x, r.y + groups.Peek().y, r.width, r.height);
-			Host.gui.Add(kind + " " + r + " " + text);
+			if (Event.current.type == EventType.Repaint)
+				Host.gui.Add(kind + " " + r + " " + text);
 			return r;
 		}
 
@@ -184,7 +198,7 @@ namespace UnityEngine
 		public static bool Button(Rect position, string text)
 		{
 			var at = Record("Button", position, text);
-			return Host.click is Vector2 c && at.Contains(c);
+			return Event.current.type == EventType.Repaint && Host.click is Vector2 c && at.Contains(c);
 		}
 
 		public static void BeginGroup(Rect position) => groups.Push(Record("Group", position, "").position);
