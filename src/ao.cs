@@ -8,10 +8,9 @@ public class ao : MonoBehaviour
 		}
 	
 		void OnCollisionEnter (Collision collisionInfo){
-				// Each collision with a Bullet-tagged object destroys one object carrying that
-				// tag.
+				// Each collision with a Bullet-tagged object destroys that bullet.
 				if (collisionInfo.gameObject.tag == "Bullet") {
-					GameObject Heros = GameObject.FindWithTag("Bullet");
+					GameObject Heros = collisionInfo.gameObject;
 					GameObject.Destroy(Heros);
 				}
 		}

@@ -144,6 +144,7 @@ public class GardenTests : Scene
 	public void BulletHitsDestroyABulletAndHurtTheEnemy()
 	{
 		var wall = Obj("wall").AddComponent<ao>();
+		var spare = Obj("spare", "Bullet");
 		var bullet = Obj("bullet", "Bullet");
 		wall.SendMessage("OnCollisionEnter", new Collision(Obj("rock")));
 		Host.Frame(0.02f);
@@ -151,13 +152,13 @@ public class GardenTests : Scene
 		wall.SendMessage("OnCollisionEnter", new Collision(bullet));
 		Host.Frame(0.02f);
 		Assert.True(bullet == null);
+		Assert.True(spare);
 
 		var beetle = Beetle();
 		var target = Obj("target", x: 2).AddComponent<destroy>();
 		target.enemy = beetle.gameObject;
 		target.damage = 3;
 		target.theExplosion = Prefab("boom");
-		var spare = Obj("spare", "Bullet");
 		bullet = Obj("bullet", "Bullet");
 		target.SendMessage("OnCollisionEnter", new Collision(Obj("rock")));
 		Assert.Equal(10, beetle.health);
