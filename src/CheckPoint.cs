@@ -8,11 +8,6 @@ public class CheckPoint : MonoBehaviour
 	public static CheckPoint isActivePt;
 
 	public CheckPoint firstPt=null;
-
-	
-	public CheckPoint ()
-	{
-	}
 	
 	
 	public virtual void Start ()
@@ -44,11 +39,6 @@ public class CheckPoint : MonoBehaviour
 	
 	
 	public virtual void BeInactive ()
-	{
-	}
-	
-	
-	public virtual void Main ()
 	{
 	}
 	

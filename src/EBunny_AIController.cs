@@ -49,11 +49,6 @@ public class EBunny_AIController : MonoBehaviour
 
 	private CharacterController characterController;
 	
-	public EBunny_AIController ()
-	{
-	}
-	
-	
 	public virtual IEnumerator  Start ()
 	{
 		// Falls back to the object tagged Cursor.

@@ -25,12 +25,4 @@ public class FollowTransform : MonoBehaviour
 			thisTransform.forward = targetTransform.forward;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
-
-	public FollowTransform()
-	{
-	}
 }

@@ -35,8 +35,4 @@ public class ObliqueNear : MonoBehaviour
 		clipPlane.w = -Vector3.Dot(vector, position);
 		camera.projectionMatrix = CalculateObliqueMatrix(projection, clipPlane);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

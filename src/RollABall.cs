@@ -5,7 +5,7 @@ using UnityEngine;
 [RequireComponent(typeof(Rigidbody))]
 public class RollABall : MonoBehaviour
 {
-	public Vector3 tilt;
+	public Vector3 tilt = Vector3.zero;
 
 	public float speed;
 
@@ -36,14 +36,5 @@ public class RollABall : MonoBehaviour
 		vector = new Vector3(vector.z, 0f, 0f - vector.x);
 		transform.Rotate(vector / circ * 360f, Space.World);
 		previousPosition = transform.position;
-	}
-
-	public virtual void Main()
-	{
-	}
-
-	public RollABall()
-	{
-		tilt = Vector3.zero;
 	}
 }

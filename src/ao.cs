@@ -3,19 +3,11 @@ using UnityEngine;
 [System.Serializable]
 public class ao : MonoBehaviour
 {
-
-		public ao (){
-		}
-	
 		void OnCollisionEnter (Collision collisionInfo){
 				// Each collision with a Bullet-tagged object destroys that bullet.
 				if (collisionInfo.gameObject.tag == "Bullet") {
 					GameObject Heros = collisionInfo.gameObject;
 					GameObject.Destroy(Heros);
 				}
-		}
-	
-		void Main (){
-		
 		}
 }

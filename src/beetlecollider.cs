@@ -6,12 +6,8 @@ public class beetlecollider : MonoBehaviour
 
 		public GameObject fruit;
 		public int damage;
-		public int delay;
+		public int delay = 1;
 		public GameObject pickup1;
-	
-		public beetlecollider (){
-				delay = 1;
-		}
 	
 		/// <summary>
 		/// Only colliders carrying beetle_state count, and the damage goes to the gui object's
@@ -32,9 +28,5 @@ public class beetlecollider : MonoBehaviour
 		
 		guitemp.ApplyDamage(damage);
 		
-		}
-	
-		void Main (){
-	
 		}
 }

@@ -72,9 +72,4 @@ public class collid_5 : MonoBehaviour
 	}
 	
 	
-	public virtual void Main ()
-	{
-	}
-	
-	
 }

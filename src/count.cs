@@ -23,9 +23,4 @@ public class count : MonoBehaviour
 	}
 	
 	
-	public virtual void Main ()
-	{
-	}
-	
-	
 }

@@ -8,7 +8,7 @@ public class fruit_collider1 : MonoBehaviour
 
 	public float damage;
 
-	public int delay;
+	public int delay = 1;
 
 	public AudioClip deathSound2;
 
@@ -31,14 +31,5 @@ public class fruit_collider1 : MonoBehaviour
 			UnityEngine.Object.Destroy(fruit);
 			audio.PlayOneShot(deathSound2);
 		}
-	}
-
-	public virtual void Main()
-	{
-	}
-
-	public fruit_collider1()
-	{
-		delay = 1;
 	}
 }

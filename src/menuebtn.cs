@@ -12,7 +12,7 @@ public class menuebtn : MonoBehaviour
 
 	public GUISkin customSkin4;
 
-	public float damage;
+	public float damage = 20f;
 
 	public virtual void OnGUI()
 	{
@@ -44,14 +44,5 @@ public class menuebtn : MonoBehaviour
 			Application.Quit();
 		}
 		GUI.EndGroup();
-	}
-
-	public virtual void Main()
-	{
-	}
-
-	public menuebtn()
-	{
-		damage = 20f;
 	}
 }

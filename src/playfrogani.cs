@@ -3,11 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class playfrogani : MonoBehaviour
 {
-	public playfrogani ()
-	{
-	}
-	
-	
 	public virtual void Main ()
 	{
 		// Speed scales with the frame time at the moment Main runs and stays fixed afterwards.

@@ -6,21 +6,15 @@ public class playinrange : MonoBehaviour
 {
 	public GameObject theExplosion;
 
-	public float spawnRange;
+	public float spawnRange = 5f;
 
 	public Transform target;
 
-	private bool outsideRange;
+	private bool outsideRange = true;
 
 	private Vector3 distanceToPlayer;
 
 	public AudioClip attackSound;
-
-	public playinrange()
-	{
-		spawnRange = 5f;
-		outsideRange = true;
-	}
 
 	public virtual void Update()
 	{
@@ -60,9 +54,5 @@ public class playinrange : MonoBehaviour
 			animation.Stop("still");
 			outsideRange = true;
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -45,11 +45,6 @@ public class robicontrolar : MonoBehaviour
 
 	private CharacterController characterController;
 	
-	public robicontrolar ()
-	{
-	}
-	
-	
 	/// <summary>
 	/// Waits idleTime, then alternates wandering and attacking forever. Each phase finishes before
 	/// the next one starts.

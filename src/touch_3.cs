@@ -50,6 +50,4 @@ public class touch_3 : MonoBehaviour {
 		
 		renderer.material.color = Color.red;
 	}
-
-	public virtual void Main () {}
 }

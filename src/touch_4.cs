@@ -50,6 +50,4 @@ public class touch_4 : MonoBehaviour {
 		
 		renderer.material.color = Color.yellow;
 	}
-
-	public virtual void Main () {}
 }

@@ -52,6 +52,4 @@ public class touch_5 : MonoBehaviour {
 		
 		renderer.material.color = Color.grey;
 	}
-
-	public virtual void Main () {}
 }

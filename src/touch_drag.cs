@@ -52,8 +52,4 @@ public class touch_drag : MonoBehaviour
 			}
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

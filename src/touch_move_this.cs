@@ -3,11 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class touch_move_this : MonoBehaviour
 {
-	public touch_move_this ()
-	{
-	}
-	
-	
 	public virtual void Update ()
 	{
 		for (int i = 0; i < Input.touches.Length; i++) {
@@ -33,11 +28,6 @@ public class touch_move_this : MonoBehaviour
 				}
 			}
 		}
-	}
-	
-	
-	public virtual void Main ()
-	{
 	}
 	
 	
