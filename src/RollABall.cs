@@ -16,14 +16,14 @@ public class RollABall : MonoBehaviour
 	public virtual void Start()
 	{
 		// The x half-extent is taken as the radius; e.g. 0.5 gives a circumference of about 3.14.
-		circ = 6.28318548f * collider.bounds.extents.x;
+		circ = 2 * Mathf.PI * collider.bounds.extents.x;
 		previousPosition = transform.position;
 	}
 
 	public virtual void Update()
 	{
 		// Phone y tilt drives world x, negated; phone x tilt drives world z.
-		tilt.x = 0f - Input.acceleration.y;
+		tilt.x = -Input.acceleration.y;
 		tilt.z = Input.acceleration.x;
 		rigidbody.AddForce(tilt * speed * Time.deltaTime);
 	}
@@ -33,7 +33,7 @@ public class RollABall : MonoBehaviour
 		Vector3 vector = transform.position - previousPosition;
 		// The axis is perpendicular to the ground motion; travelling one circumference turns the
 		// ball 360 degrees.
-		vector = new Vector3(vector.z, 0f, 0f - vector.x);
+		vector = new Vector3(vector.z, 0f, -vector.x);
 		transform.Rotate(vector / circ * 360f, Space.World);
 		previousPosition = transform.position;
 	}

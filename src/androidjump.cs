@@ -40,8 +40,7 @@ public class androidjump : MonoBehaviour
 		
 		// toggleBool is false only while a finger is on the fly pad, so OnGUI treats false as
 		// rising and true as released.
-		Joystick tempJoystick = flyTouchPad;
-		if(tempJoystick.IsFingerDown())
+		if(flyTouchPad.IsFingerDown())
 			toggleBool=false;
 		else
 			toggleBool=true;

@@ -108,7 +108,7 @@ public class enemy_attack : MonoBehaviour
                 break;
             }
             Vector3 location = transform.TransformPoint(attackPosition) - target.position;
-            if (!(Time.time <= lastAttackTime + 1 || location.magnitude >= attackRadius))
+            if (Time.time > lastAttackTime + 1 && location.magnitude < attackRadius)
                 lastAttackTime = Time.time;
             if (location.magnitude > attackRadius)
             {

@@ -16,12 +16,10 @@ public class fruit_collider1 : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider collider)
 	{
-		GameObject gameObject = (GameObject)null;
-		gameObject = GameObject.FindWithTag("Player");
 		// Only colliders carrying raupe_status1 count as a hit; anything else entering the trigger
 		// is ignored.
 		raupe_status1 raupe_status = (raupe_status1)collider.GetComponent(typeof(raupe_status1));
-		if (!(raupe_status == (UnityEngine.Object)null))
+		if (raupe_status != null)
 		{
 			// The coroutine runs on the hit object, so destroying fruit does not stop it.
 			raupe_status.StartCoroutine(raupe_status.ApplyDamage(this.damage));

@@ -18,28 +18,27 @@ public class playinrange : MonoBehaviour
 
 	public virtual void Update()
 	{
-		GameObject gameObject = (GameObject)null;
-		gameObject = GameObject.FindWithTag("Player");
-		if (gameObject != (UnityEngine.Object)null)
+		GameObject player = GameObject.FindWithTag("Player");
+		if (player != null)
 		{
-			target = gameObject.transform;
+			target = player.transform;
 			// target is looked up every frame, so a replaced Player is found again.
 			TARGET();
 		}
 		else
 		{
-			target = (Transform)null;
+			target = null;
 		}
 	}
 
 	public virtual void TARGET()
 	{
-		if ((bool)target)
+		if (target)
 		{
 			distanceToPlayer = transform.position - target.position;
 		}
 		// The explosion and its sound go off once each time the player comes inside spawnRange.
-		if (!((double)distanceToPlayer.magnitude >= (double)spawnRange))
+		if (distanceToPlayer.magnitude < spawnRange)
 		{
 			if (outsideRange)
 			{

@@ -10,8 +10,7 @@ public class touch_move_this : MonoBehaviour
 			Vector3 wantedPos = Camera.main.ScreenToWorldPoint (new Vector3 (touch.position.x, touch.position.y, Camera.main.nearClipPlane));
 
 			Ray ray = Camera.main.ScreenPointToRay (touch.position);
-			RaycastHit tmpraycastHit = new RaycastHit ();
-			RaycastHit hit = tmpraycastHit;
+			RaycastHit hit;
 			Vector3 vec;
 	
 			// Only a touch whose ray hits this object's own collider within 50 units moves it.
