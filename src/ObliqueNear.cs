@@ -10,12 +10,12 @@ public class ObliqueNear : MonoBehaviour
 	{
 		// Row 2 of the projection is rewritten so the near plane becomes clipPlane; Matrix4x4
 		// indices are row + column * 4.
-		Vector4 vector = projection.inverse * new Vector4(Mathf.Sign(clipPlane.x), Mathf.Sign(clipPlane.y), 1f, 1f);
-		Vector4 vector2 = clipPlane * (2f / Vector4.Dot(clipPlane, vector));
-		projection[2] = vector2.x - projection[3];
-		projection[6] = vector2.y - projection[7];
-		projection[10] = vector2.z - projection[11];
-		projection[14] = vector2.w - projection[15];
+		Vector4 corner = projection.inverse * new Vector4(Mathf.Sign(clipPlane.x), Mathf.Sign(clipPlane.y), 1f, 1f);
+		Vector4 scaledPlane = clipPlane * (2f / Vector4.Dot(clipPlane, corner));
+		projection[2] = scaledPlane.x - projection[3];
+		projection[6] = scaledPlane.y - projection[7];
+		projection[10] = scaledPlane.z - projection[11];
+		projection[14] = scaledPlane.w - projection[15];
 		return projection;
 	}
 
@@ -28,11 +28,11 @@ public class ObliqueNear : MonoBehaviour
 		Vector3 position = worldToCameraMatrix.MultiplyPoint(plane.position);
 		// A fixed world-down normal is used, so only the plane's position matters and its rotation
 		// is ignored.
-		Vector3 vector = worldToCameraMatrix.MultiplyVector(-Vector3.up);
-		vector.Normalize();
-		Vector4 clipPlane = (Vector4)vector;
+		Vector3 normal = worldToCameraMatrix.MultiplyVector(-Vector3.up);
+		normal.Normalize();
+		Vector4 clipPlane = normal;
 		// w puts plane.position on the plane: dot(n, p) + w = 0.
-		clipPlane.w = -Vector3.Dot(vector, position);
+		clipPlane.w = -Vector3.Dot(normal, position);
 		camera.projectionMatrix = CalculateObliqueMatrix(projection, clipPlane);
 	}
 }

@@ -6,8 +6,8 @@ public class ao : MonoBehaviour
 		void OnCollisionEnter (Collision collisionInfo){
 				// Each collision with a Bullet-tagged object destroys that bullet.
 				if (collisionInfo.gameObject.tag == "Bullet") {
-					GameObject Heros = collisionInfo.gameObject;
-					GameObject.Destroy(Heros);
+					GameObject bullet = collisionInfo.gameObject;
+					GameObject.Destroy(bullet);
 				}
 		}
 }

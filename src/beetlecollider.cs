@@ -14,19 +14,18 @@ public class beetlecollider : MonoBehaviour
 		/// ApplyDamage, not to the beetle.
 		/// </summary>
 		void OnTriggerEnter (Collider collider){
-		GameObject Heros = GameObject.FindWithTag("enemy");
-		beetle_state health = (beetle_state) collider.GetComponent(typeof(beetle_state));
+		beetle_state beetleState = (beetle_state) collider.GetComponent(typeof(beetle_state));
 		
-		if (health == null)
+		if (beetleState == null)
 			return;
 		               
 		               // Apply damage.
-		GameObject ps = GameObject.FindWithTag("gui");
-		gui guitemp = (gui) ps.GetComponent(typeof(gui));
-		if(guitemp== null)
+		GameObject guiObject = GameObject.FindWithTag("gui");
+		gui guiStatus = (gui) guiObject.GetComponent(typeof(gui));
+		if(guiStatus== null)
 			return;
 		
-		guitemp.ApplyDamage(damage);
+		guiStatus.ApplyDamage(damage);
 		
 		}
 }

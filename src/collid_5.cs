@@ -31,7 +31,6 @@ public class collid_5 : MonoBehaviour
 	
 	public virtual void OnCollisionEnter (Collision theCollision)
 	{
-		GameObject chis =GameObject.FindWithTag("char");
 		GameObject item =GameObject.FindWithTag("wort");
 		// Only an object named "5" is accepted. Names 1 to 4 explode and reload the level, and any
 		// other name does nothing.

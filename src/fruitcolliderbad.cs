@@ -20,7 +20,6 @@ public class fruitcolliderbad : MonoBehaviour
 
     public virtual IEnumerator OnTriggerEnter(Collider collider)
     {
-        GameObject player = GameObject.FindWithTag("Player");
         raupe_status2 playerStatus = (raupe_status2)collider.GetComponent(typeof(raupe_status2));
 // Only colliders carrying raupe_status2 start eating; anything else entering ends the coroutine at
 // once.
